@@ -1,0 +1,5 @@
+public interface IInitialize
+{
+    void Initialize();
+    void UnInitialize();
+}

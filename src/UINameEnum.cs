@@ -1,0 +1,9 @@
+public enum UINameEnum
+{
+    RollballStop,
+    RollballScore,
+    StopPanel,
+    TipPanel,
+    FuHuoPanel,
+    UnLockSkinPanel,
+}
