@@ -11,6 +11,8 @@ public static class Host
         return parts.Length == 1 || root == null ? root : root.Find(parts[1]);
     }
 
+    public static bool Shown(string path) => Find(path) != null && Find(path).gameObject.activeSelf;
+
     public static string Text(string path) => Find(path).GetComponent<UILabel>().text;
 
     public static void Click(string path)

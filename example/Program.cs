@@ -19,7 +19,7 @@ class Program
     {
         SceneManager.LoadScene("JumpyBallScene");
         Engine.Step(0.1f);
-        Show("Start, first-ball tip " + Find("RollballStop/Tip").gameObject.activeSelf);
+        Show("Start, first-ball tip " + Shown("RollballStop/Tip"));
         Game.ballUI.SetKey();
         Game.HideTip();
         Game.StartScore();
@@ -35,12 +35,12 @@ class Program
         Click("UnLockSkinPanel/OkButton");
         Click("RollballStop/StopButton");
         Engine.Step(2);
-        Show("Paused 2 s, StopPanel " + (GameObject.Find("StopPanel") != null));
+        Show("Paused 2 s, StopPanel " + Shown("StopPanel"));
         Click("StopPanel/ContinueButton");
         Engine.Step(1);
         Show("Continue, 1 s");
         Game.GameEnd();
-        Console.WriteLine("== GameEnd: FuHuoPanel, diamond relive " + Find("FuHuoPanel/DiamondButton").gameObject.activeSelf);
+        Console.WriteLine("== GameEnd: FuHuoPanel, diamond relive " + Shown("FuHuoPanel/DiamondButton"));
         Click("FuHuoPanel/DiamondButton");
         Engine.Step(1);
         Show("Relived with diamonds, 1 s");

@@ -29,8 +29,6 @@ public class GameTests
         Engine.Step(0.04f);
     }
 
-    static bool Shown(string path) => Find(path) != null && Find(path).gameObject.activeSelf;
-
     static double Angle(string path) => Math.Atan2(Find(path).position.z, Find(path).position.x) * 180 / Math.PI;
 
     [Fact]
