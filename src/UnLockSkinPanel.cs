@@ -30,7 +30,7 @@ namespace HelixJump
         public override void Show(bool isResident, ShowCB showCB, params object[] args)
         {
             int skinId = (int)args[1];
-            welvabex.WelvaBexRank.setSelfGoods(AppStart.tdqq, skinId, 1);
+            welvabex.WelvaBexRank.setSelfGoods((string)args[0], skinId, 1);
             SkinLabel.text = skinId.ToString();
             base.Show(isResident, showCB, args);
         }

@@ -144,11 +144,11 @@ public class GameTests
         int[] scores = { 100, 1000, 5000, 10000, 20000 };
         for (int i = 0; i < scores.Length; i++)
         {
-            WelvaBexRank.setSelfGoods(AppStart.tdqq, 2001 + i, 0);
+            WelvaBexRank.setSelfGoods("jump", 2001 + i, 0);
             while (Game.curScore < scores[i] - 100) Game.AddScoreByJumpBoard();
-            Assert.Equal(0, WelvaBexRank.getSelfGoods(AppStart.tdqq, 2001 + i));
+            Assert.Equal(0, WelvaBexRank.getSelfGoods("jump", 2001 + i));
             Game.AddScoreByJumpBoard();
-            Assert.Equal(1, WelvaBexRank.getSelfGoods(AppStart.tdqq, 2001 + i));
+            Assert.Equal(1, WelvaBexRank.getSelfGoods("jump", 2001 + i));
             Assert.Equal((2001 + i).ToString(), Text("UnLockSkinPanel/SkinLabel"));
             Click("UnLockSkinPanel/OkButton");
             Assert.False(Shown("UnLockSkinPanel"));
