@@ -2,5 +2,5 @@ public class AppStart
 {
     public static string tdqq = "tdqq";
     public static string tdqq_lxty = "tdqq_lxty";
-    public static bool isOpenSkd = true;
+    public static bool isOpenSdk = true;
 }

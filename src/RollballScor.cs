@@ -63,7 +63,7 @@ public class RollballScor : UIBase
         ReturnButton.onClick.Clear();
         ReturnButton.onClick.Add(new EventDelegate((EventDelegate.Callback)args[1]));
         curGameName = args[3].ToString();
-        if (AppStart.isOpenSkd)
+        if (AppStart.isOpenSdk)
         {
             welvabex.WelvaBexRank.submitRankScore(curGameName, args[4].ToString(), SubmitScoreResult);
 
