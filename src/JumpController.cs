@@ -8,7 +8,7 @@ public class JumpController : CSharpSingleton<JumpController>, IInitialize
     private int mapIndexCount;
     public List<int> mapIndexs = new List<int>();
     public List<int> existIndexs = new List<int>();
-    private float jianshu = 0.3f;
+    private float slowSpeed = 0.3f;
     private float normalSpeed = 1.8f;
     public int curHelixNum = 1;
 
@@ -145,11 +145,11 @@ public class JumpController : CSharpSingleton<JumpController>, IInitialize
         rotateSpeed *= -1;
         if (rotateSpeed < 0)
         {
-            rotateSpeed = -1 * jianshu;
+            rotateSpeed = -1 * slowSpeed;
         }
         else
         {
-            rotateSpeed = jianshu;
+            rotateSpeed = slowSpeed;
         }
     }
     public void StartScore()
@@ -539,12 +539,12 @@ public class JumpController : CSharpSingleton<JumpController>, IInitialize
         {
             curCylinderMatIndex -= maxCylinderMatIndex;
         }
-        HelixCreate[] strs = helixRot.transform.GetComponentsInChildren<HelixCreate>();
-        foreach (HelixCreate str in strs)
+        HelixCreate[] creates = helixRot.transform.GetComponentsInChildren<HelixCreate>();
+        foreach (HelixCreate create in creates)
         {
-            if (str != null)
+            if (create != null)
             {
-                str.ChangeMaterial(curHelixMatIndex);
+                create.ChangeMaterial(curHelixMatIndex);
             }
         }
         Cylinder.GetComponent<CylinderChange>().SetCylinderMaterial(curCylinderMatIndex);
