@@ -292,8 +292,7 @@ public class JumpController : CSharpSingleton<JumpController>, IInitialize
     }
     private string GetTip(string[] tips)
     {
-        int num = tips.Length;
-        return tips[Random.Range(0, num)];
+        return tips[Random.Range(0, tips.Length)];
     }
     public void AddScoreByJumpBoard()
     {
@@ -334,9 +333,8 @@ public class JumpController : CSharpSingleton<JumpController>, IInitialize
         isDie = _active;
         if (!_active)
         {
-            float diff = 0.050f;
             Vector3 pos = ballJump.transform.localPosition;
-            ballJump.transform.localPosition = new Vector3(0.4735f, pos.y + diff, -3.08f);
+            ballJump.transform.localPosition = new Vector3(0.4735f, pos.y + 0.05f, -3.08f);
         }
     }
     private void ReliveWithoutDiamond()
@@ -435,9 +433,7 @@ public class JumpController : CSharpSingleton<JumpController>, IInitialize
         Dictionary<string, string> pra = new Dictionary<string, string>();
         pra.Add("score", curScore.ToString());
         Debug.Log("游戏时长" + Time.timeSinceLevelLoad);
-        welvabex.LyAnalytics.eventValue(JumpConst.Umeng_helix_FailTime, pra, (int)(Time.timeSinceLevelLoad));
-
-        pra = null;
+        welvabex.LyAnalytics.eventValue(JumpConst.Umeng_helix_FailTime, pra, (int)Time.timeSinceLevelLoad);
     }
 
     private void Ranking()
@@ -586,9 +582,9 @@ public class JumpController : CSharpSingleton<JumpController>, IInitialize
     }
     public void CheckHelixNum()
     {
-        if (CSharpSingleton<JumpController>.GetInstance.helixParent.childCount > JumpConst.maxHelixNum)
+        if (helixParent.childCount > JumpConst.maxHelixNum)
         {
-            UnityEngine.Object.Destroy(CSharpSingleton<JumpController>.GetInstance.helixParent.GetChild(0).gameObject);
+            UnityEngine.Object.Destroy(helixParent.GetChild(0).gameObject);
         }
     }
 }

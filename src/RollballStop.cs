@@ -97,7 +97,7 @@ public class RollballStop : UIBase
     }
     private void OnEnable()
     {
-        SetScore((int)CSharpSingleton<JumpController>.GetInstance.curScore);
+        SetScore(CSharpSingleton<JumpController>.GetInstance.curScore);
     }
     public void SetScore(int _score)
     {
